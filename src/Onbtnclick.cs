@@ -95,7 +95,7 @@ public class Onbtnclick : MonoBehaviour {
 
 			Debug.Log("in noads");
 
-			Prime31.GoogleIAB.purchaseProduct ("com.example.armybus.noads");
+			Prime31.GoogleIAB.purchaseProduct ("com.svg.armybus.noads");
 
 
 			break;
@@ -103,14 +103,14 @@ public class Onbtnclick : MonoBehaviour {
 
 			Debug.Log ("in unloak all buses code here");
 
-			Prime31.GoogleIAB.purchaseProduct ("com.example.armybus.unlockbus");
+			Prime31.GoogleIAB.purchaseProduct ("com.svg.armybus.unlockbus");
 
 			break;
 		case "unlocklevels":
 
 			Debug.Log ("unlock levelscode here");
 
-			Prime31.GoogleIAB.purchaseProduct ("com.example.armybus.unlocklevels");
+			Prime31.GoogleIAB.purchaseProduct ("com.svg.armybus.unlocklevels");
 
 			break;
 		case "unlockall":
@@ -118,7 +118,7 @@ public class Onbtnclick : MonoBehaviour {
 			
 			Debug.Log ("unlock all code here");
 
-			Prime31.GoogleIAB.purchaseProduct ("com.example.armybus.unlockall");
+			Prime31.GoogleIAB.purchaseProduct ("com.svg.armybus.unlockall");
 
 			break;
 		case "restore":
