@@ -98,12 +98,12 @@ public static class Host
 		{
 			case "tap":
 				if (a.Length >= 3 && IsNumber(a[1])) p = new Vector3(Number(a[1]), Number(a[2]), 0);
-				else if (!Point(a[1], out p)) return;
+				else if (!Point(string.Join(" ", a, 1, a.Length - 1), out p)) return;
 				Press(p, 0);
 				break;
 			case "hold":
 				if (IsNumber(a[1])) p = new Vector3(Number(a[1]), Number(a[2]), 0);
-				else if (!Point(a[1], out p)) return;
+				else if (!Point(string.Join(" ", a, 1, a.Length - 2), out p)) return;
 				Press(p, Number(a[a.Length - 1]));
 				break;
 			case "drag":
@@ -142,7 +142,7 @@ public static class Host
 				Engine.Frame();
 				break;
 			case "show":
-				GameObject shown = Find(a[1]);
+				GameObject shown = Find(string.Join(" ", a, 1, a.Length - 1));
 				if (shown != null) Show(shown);
 				break;
 			case "gui":
@@ -214,7 +214,8 @@ public static class Host
 			List<string> parts = new List<string>();
 			for (Type t = c.GetType(); t != typeof(Component) && t != typeof(MonoBehaviour) && t != typeof(Behaviour); t = t.BaseType)
 			{
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)) parts.Add(f.Name + "=" + Text(f.GetValue(c)));
+				BindingFlags which = BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly | (t.Assembly == typeof(Engine).Assembly ? 0 : BindingFlags.Static);
+				foreach (FieldInfo f in t.GetFields(which)) parts.Add(f.Name + "=" + Text(f.GetValue(f.IsStatic ? null : c)));
 				foreach (PropertyInfo pr in t.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 					if (pr.GetIndexParameters().Length == 0) parts.Add(pr.Name + "=" + Text(pr.GetValue(c)));
 			}

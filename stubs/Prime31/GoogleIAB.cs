@@ -24,7 +24,8 @@ namespace Prime31
 		public static event Action<GooglePurchase> purchaseSucceededEvent;
 		public static event Action<string, int> purchaseFailedEvent;
 		public static event Action<List<GooglePurchase>, List<GoogleSkuInfo>> queryInventorySucceededEvent;
-		public static event Action<string> queryInventoryFailedEvent;
+		// The stand-in's inventory never fails.
+		public static event Action<string> queryInventoryFailedEvent { add { } remove { } }
 
 		internal static void purchased(GooglePurchase p) { if (purchaseSucceededEvent != null) purchaseSucceededEvent(p); }
 		internal static void failed(string error, int code) { if (purchaseFailedEvent != null) purchaseFailedEvent(error, code); }
@@ -36,7 +37,6 @@ namespace Prime31
 			purchaseSucceededEvent = null;
 			purchaseFailedEvent = null;
 			queryInventorySucceededEvent = null;
-			queryInventoryFailedEvent = null;
 		}
 	}
 

@@ -86,7 +86,7 @@ namespace UnityEngine
 
 		internal static void LoadLevel(string name)
 		{
-			if (sceneFor == null || sceneFor(name) == null)
+			if (name == null || sceneFor == null || sceneFor(name) == null)
 			{
 				Print("error: scene '" + name + "' couldn't be loaded: it is not in the build");
 				return;
@@ -395,7 +395,7 @@ namespace UnityEngine
 				return copy;
 			}
 			Type type = value.GetType();
-			if (type.IsClass && type.IsSerializable && type != typeof(string) && type.Assembly != typeof(Engine).Assembly && type.Assembly != typeof(object).Assembly)
+			if (type.IsClass && Attribute.IsDefined(type, typeof(SerializableAttribute)) && type != typeof(string) && type.Assembly != typeof(Engine).Assembly && type.Assembly != typeof(object).Assembly)
 			{
 				object copy = Activator.CreateInstance(type);
 				CopyFields(value, copy, map);
