@@ -268,6 +268,7 @@ public static class Scenes
 		Box("water", -12, 0, -50, null, 8, 1, 8).tag = "water";
 		Box("character1", 4, 0, -65).tag = "character1";
 		waypoints w = Obj("waypoints", 40, 20, -100).AddComponent<waypoints>();
+		w.speed = 10;
 		w.points = new[] { Obj("waypoint1", 20, 10, -60).transform, Obj("waypoint2", 10, 0, -40).transform };
 
 		if (number >= 3 && number <= 5)
