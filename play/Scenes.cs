@@ -273,12 +273,12 @@ public static class Scenes
 
 		if (number >= 3 && number <= 5)
 		{
-			Type page = Type.GetType("LoadLevel0" + number + ", Game");
-			Component c = (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(page).Invoke(Obj("LoadLevel0" + number, 0, 0), null);
+			GameObject holder = Obj("LoadLevel0" + number, 0, 0);
+			Component c = number == 3 ? holder.AddComponent<LoadLevel03>() : number == 4 ? (Component)holder.AddComponent<LoadLevel04>() : holder.AddComponent<LoadLevel05>();
 			for (int i = 1; i <= 10; i++)
 			{
 				string stage = "Level" + (number * 10 - 10 + i);
-				page.GetField(stage).SetValue(c, Obj(stage, 0, 0));
+				c.GetType().GetField(stage).SetValue(c, Obj(stage, 0, 0));
 			}
 		}
 	}

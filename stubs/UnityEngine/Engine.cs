@@ -25,7 +25,7 @@ namespace UnityEngine
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<KeyValuePair<float, KeyValuePair<MonoBehaviour, string>>> invokes = new List<KeyValuePair<float, KeyValuePair<MonoBehaviour, string>>>();
 		static readonly List<Object> doomed = new List<Object>();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
 		public static void Print(string line)
 		{
@@ -140,12 +140,11 @@ namespace UnityEngine
 
 		static MethodInfo Method(Type type, string name)
 		{
-			string key = type.FullName + ":" + name;
 			MethodInfo found;
-			if (methods.TryGetValue(key, out found)) return found;
+			if (methods.TryGetValue((type, name), out found)) return found;
 			for (Type t = type; found == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
 				found = t.GetMethod(name, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			methods[key] = found;
+			methods[(type, name)] = found;
 			return found;
 		}
 
