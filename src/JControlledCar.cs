@@ -603,6 +603,7 @@ public class JControlledCar : JCar
 		if(cntrl3 == 1)
 		{
 			doorclose();
+			cntrl3 = 0;
 		}
 		passcamera = false;
 		dest3.gameObject.SetActive(false);

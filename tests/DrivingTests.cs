@@ -129,7 +129,7 @@ public class DrivingTests : Play
 		Assert.Equal("Level01", Scene);
 		Do("untrigger front checkfrontfinal", "untrigger back checkbackfinal");
 		ServeStops();
-		Do("wait 6", "trigger front checkfrontfinal", "trigger back checkbackfinal", "wait 0.5");
+		Do("trigger front checkfrontfinal", "trigger back checkbackfinal", "wait 0.5");
 		Assert.True(Shown("dooropen"));
 		Do("wait 0.6");
 		Assert.Equal("levelcomplete", Scene);
