@@ -48,11 +48,11 @@ public class SelectCar : MonoBehaviour {
 			
 				clickCount = clickCount-1;
 				
-				// At index 0 it snaps back to x 0. Otherwise it steps increase from the current x.
+				// At index 0 it snaps back to x 0. Otherwise it moves to the index's x, as leftmove does.
 				if (clickCount < 1) {
 					iTween.MoveTo ( Bikes, iTween.Hash ("x", clickCount*increase, "time", 0.5));
 				} else {
-					iTween.MoveTo (Bikes, iTween.Hash ("x", Bikes.transform.position.x+increase, "time", 0.5f));
+					iTween.MoveTo (Bikes, iTween.Hash ("x", clickCount*-(increase), "time", 0.5f));
 				}
 			}
 		}

@@ -232,7 +232,8 @@ public class newsmoothfollow : MonoBehaviour {
 			Cam();
 			
 			
-			
+			drivertex.gameObject.SetActive(false);
+			camera.fieldOfView = 60;
 			transform.parent = null;
 		}
 		

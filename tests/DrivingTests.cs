@@ -108,6 +108,12 @@ public class DrivingTests : Play
 		Assert.Equal(130, newsmoothfollow.angle);
 		Do("tap 50 680");
 		Assert.Equal(4, JControlledCar.camview);
+		Do("tap 50 680", "wait 0.1");
+		Assert.True(Shown("driver"));
+		newsmoothfollow.SkipIt();
+		Do("wait 0.1");
+		Assert.False(Shown("driver"));
+		Assert.Equal(60, Obj("Main Camera").camera.fieldOfView);
 	}
 
 	[Fact]
