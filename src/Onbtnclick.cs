@@ -1,10 +1,7 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 public class Onbtnclick : MonoBehaviour {
 	
-	private static Dictionary<string, int> am;
-
 	private string btnclicked = string.Empty;
 
 	void Start(){
