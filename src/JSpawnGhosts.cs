@@ -9,8 +9,8 @@ public class JSpawnGhosts : MonoBehaviour
 
     private void Spawn(int startStamp, int endStamp)
     {
-        JGhostCar car2 = (JGhostCar)Instantiate(original);
-        car2.Activate(startStamp, endStamp);
+        JGhostCar ghost = (JGhostCar)Instantiate(original);
+        ghost.Activate(startStamp, endStamp);
     }
 
     /// <summary>

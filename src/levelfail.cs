@@ -36,25 +36,25 @@ public class levelfail : MonoBehaviour {
 		
 		// SelectedLevel picks the scene in groups of ten, so 1–10 loads LEVEL01 and 23 loads
 		// LEVEL03. A value outside 1–50 leaves Loading.levelName as it was.
-		int tmp = PlayerPrefs.GetInt("SelectedLevel");
+		int selectedLevel = PlayerPrefs.GetInt("SelectedLevel");
 
-		if (tmp >= 1 && tmp <= 10)
+		if (selectedLevel >= 1 && selectedLevel <= 10)
 		{
 			Loading.levelName = "LEVEL01";
 		}
-		if (tmp >= 11 && tmp <= 20)
+		if (selectedLevel >= 11 && selectedLevel <= 20)
 		{
 			Loading.levelName = "LEVEL02";
 		}
-		if (tmp >= 21 && tmp <= 30)
+		if (selectedLevel >= 21 && selectedLevel <= 30)
 		{
 			Loading.levelName = "LEVEL03";
 		}
-		if (tmp >= 31 && tmp <= 40)
+		if (selectedLevel >= 31 && selectedLevel <= 40)
 		{
 			Loading.levelName = "LEVEL04";
 		}
-		if (tmp >= 41 && tmp <= 50)
+		if (selectedLevel >= 41 && selectedLevel <= 50)
 		{
 			Loading.levelName = "LEVEL05";
 		}

@@ -57,13 +57,11 @@ public class newsmoothfollow : MonoBehaviour {
 		// With a 0 s wait, the coroutine switches to chase view 4 and starts the timer on the next
 		// frame.
 		StartCoroutine(wait1(0f));
-				string tmpStr = Application.loadedLevelName;
+				string levelName = Application.loadedLevelName;
 
 				// The loaded scene name must have at least five characters, or this throws. For
 				// example, "LEVEL03" gives "03".
-				string tmp = tmpStr.Substring(5);
-
-			string tmp2 = tmp.ToString();
+				string levelNumber = levelName.Substring(5);
 			
 			
 		

@@ -62,20 +62,20 @@ public class selectedBikeData : MonoBehaviour
 			// Only colliders within 100 units of the camera count. Other hit names, or a locked
 			// vehicle, leave the selection unchanged.
 			if (Physics.Raycast (ray, out hit, 100.0f)) {
-				Debug.Log(	((hit.transform).name)+" ::kkk");
-				if ((hit.transform).name.Equals("bus1")) {
+				Debug.Log(	hit.transform.name+" ::kkk");
+				if (hit.transform.name.Equals("bus1")) {
 					Debug.Log(	"kkk go to level one1");
 					selectedbike = "Bus1";
 					goToOtherLevel();
 
 				} else {
-					if ((hit.transform).name.Equals("bus2") ) {
+					if (hit.transform.name.Equals("bus2") ) {
 
 							selectedbike = "Bus2";
 							goToOtherLevel ();
 					} 
 				else {
-					if ((hit.transform).name.Equals("bus3")) 
+					if (hit.transform.name.Equals("bus3")) 
 						{
 							if (PlayerPrefs.GetInt("TotalUnlockedLevels") > 20 || (PlayerPrefs.GetString("Bus3unlocked") == "true")) {
 								selectedbike = "Bus3";
@@ -83,13 +83,13 @@ public class selectedBikeData : MonoBehaviour
 							}
 						} 
 						else {
-							if ((hit.transform).name.Equals("bus4")) {
+							if (hit.transform.name.Equals("bus4")) {
 								if (PlayerPrefs.GetInt("TotalUnlockedLevels") > 30 || (PlayerPrefs.GetString("Bus4unlocked") == "true")) {
 									selectedbike = "Bus4";
 									goToOtherLevel ();
 								}
 							} else {
-								if ((hit.transform).name.Equals("bus5")) {
+								if (hit.transform.name.Equals("bus5")) {
 									if (PlayerPrefs.GetInt("TotalUnlockedLevels") > 40 || (PlayerPrefs.GetString("Bus5unlocked") == "true")) {
 										selectedbike = "Bus5";
 										goToOtherLevel ();
