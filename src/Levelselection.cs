@@ -3,7 +3,7 @@ using UnityEngine;
 public class Levelselection : MonoBehaviour {
 
 	
-	public static string selectedbike;
+	public static string selectedlevel;
 
 	public GameObject lock2, lock3, lock4, lock5, lock6, lock7, lock8, lock9, lock10;
 
@@ -14,7 +14,7 @@ public class Levelselection : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		SelectCar.clickCount = 0;
-		checkBikesLockStatus ();
+		checkLevelsLockStatus ();
 
 		anim ();
 
@@ -45,60 +45,60 @@ public class Levelselection : MonoBehaviour {
 				// opens.
 				if(hit1.transform.name == "level1")
 				{
-					selectedbike = "LEVEL1";
-					print( selectedbike+"got selected");
+					selectedlevel = "LEVEL1";
+					print( selectedlevel+"got selected");
 					goToOtherLevel();
 				}
 				print ("levels locked " + PlayerPrefs.GetInt("LevelsUnlocked"));
 				if(hit1.transform.name == "level2" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 2)
 				{
 					print("Level 2 Selected");
-					selectedbike = "LEVEL2";
+					selectedlevel = "LEVEL2";
 					goToOtherLevel();
 				}
 				if(hit1.transform.name == "level3" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 3)
 				{
-					selectedbike = "LEVEL3";
+					selectedlevel = "LEVEL3";
 					goToOtherLevel();
 				}
 				if(hit1.transform.name == "level4" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 4)
 				{
-					selectedbike = "LEVEL4";
+					selectedlevel = "LEVEL4";
 					goToOtherLevel();
 				}
 				if(hit1.transform.name == "level5" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 5)
 				{
-					selectedbike = "LEVEL5";
+					selectedlevel = "LEVEL5";
 					goToOtherLevel();
 				}
 				if(hit1.transform.name == "level6" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 6)
 				{
-					selectedbike = "LEVEL6";
+					selectedlevel = "LEVEL6";
 					goToOtherLevel();
 				}
 				if(hit1.transform.name == "level7" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 7)
 				{
-					selectedbike = "LEVEL7";
+					selectedlevel = "LEVEL7";
 					goToOtherLevel();
 				}
 				if(hit1.transform.name == "level8" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 8)
 				{
 
 					 
-					selectedbike = "LEVEL8";
+					selectedlevel = "LEVEL8";
 				
 					
 					goToOtherLevel();
 				}
 				if(hit1.transform.name == "level9" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 9)
 				{
-					selectedbike = "LEVEL9";
+					selectedlevel = "LEVEL9";
 					goToOtherLevel();
 				}
 
 				if(hit1.transform.name == "level10" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 10)
 				{
-					selectedbike = "LEVEL10";
+					selectedlevel = "LEVEL10";
 					goToOtherLevel();
 				}
 
@@ -123,7 +123,7 @@ public class Levelselection : MonoBehaviour {
 
 // The chosen scene name is handed over through Loading.levelName before switching to the Loading
 // scene.
-Loading.levelName=selectedbike;
+Loading.levelName=selectedlevel;
 Application.LoadLevel("Loading");
 
 
@@ -136,7 +136,7 @@ Application.LoadLevel("Loading");
 	/// Lock N is hidden once LevelsUnlocked reaches N. This method only hides locks, so they must
 	/// start active in the scene to show as locked.
 	/// </summary>
-	public void checkBikesLockStatus()
+	public void checkLevelsLockStatus()
 	{
 	
 		if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 2)
